@@ -6,7 +6,7 @@ using System.Xml;
 using ServicioActUtils.Extensions;
 using ServicioActUtils.ManejoArchivos;
 using ServicioActUtils.Modelo;
-using ClienteActualizaciones.ServicioActualizaciones;
+using ClienteActualizaciones.ServiceReference;
 using System.IO;
 using System.Collections;
 using System.Diagnostics;
@@ -31,7 +31,7 @@ namespace ClienteActualizaciones
 
         private XmlDocument _DocCliente;
         private XmlDocument _DocSrv;
-        private FenviMex _Vs;
+        private FenviMexSoapClient _Vs;
         private string _Catalogos;
         private WebClient _WebClient;
 
@@ -43,7 +43,7 @@ namespace ClienteActualizaciones
 
             _Catalogos = catalogos;
 
-            _Vs = new FenviMex();
+            _Vs = new FenviMexSoapClient();
 
             _DocCliente = new XmlDocument();
             _DocSrv = new XmlDocument();
@@ -578,7 +578,7 @@ namespace ClienteActualizaciones
         {
             _DocSrv = null;
             _DocCliente = null;
-            _Vs.Dispose();
+            ((IDisposable)_Vs).Dispose();
         }
 
         public static void ProcesoSpace(SpaceIni _SI, string _FicINI, XmlDocument _DocCliente)
@@ -646,7 +646,7 @@ namespace ClienteActualizaciones
             string key;
 
 
-            string rutaSpace = AppDomain.CurrentDomain.BaseDirectory + "\\Space.ini";
+            string rutaSpace = AppDomain.CurrentDomain.BaseDirectory + "space.ini";
             SpaceIni _SI = new SpaceIni();
 
             switch (nodeCliente["Tipo"].InnerText.ToString())

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Security;
 using System.Xml;
 using ServicioActUtils.Extensions;
 using ServicioActUtils.Modelo;
@@ -157,29 +158,27 @@ namespace ServicioActUtils.ManejoArchivos
 
             // The attribute depends on the entry's own Protocolo, not on the protocolo argument,
             // and is left out when that value is "1".
-            string atributoProtocolo = act.Protocolo != "1" ? " protocolo=\"" + act.Protocolo + "\"" : "";
+            string atributoProtocolo = act.Protocolo != "1" ? " protocolo=\"" + SecurityElement.Escape(act.Protocolo) + "\"" : "";
             string xml = "";
             if (numeroProtocolo >= 3)
             {
-                // Values are inserted without escaping, so text containing "<" or "&" makes the
-                // markup invalid.
-                xml = string.Format(plantilla, new object[]
+                xml = string.Format(plantilla, EscaparValores(new object[]
                 {
                     act.Actualizacion, act.Archivo, act.Version, act.CatalogoTexto, act.Catalogo, act.Codigo,
                     act.Obligatoria, tipo.ToString(), act.TagSpace, act.EscrituraSpace, act.ListadoArchivosTipo3,
                     act.Ruta, act.Descargado, atributoProtocolo, act.ActualizacionDescripcionCorta,
                     act.ActualizacionDescripcionLarga, act.Catalogos, act.FicherosNoSobreescritura
-                });
+                }));
             }
             else
             {
-                xml = string.Format(plantilla, new object[]
+                xml = string.Format(plantilla, EscaparValores(new object[]
                 {
                     act.Actualizacion, act.Archivo, act.Version, act.CatalogoTexto, act.Catalogo, act.Codigo,
                     act.Obligatoria, tipo.ToString(), act.TagSpace, act.EscrituraSpace, act.ListadoArchivosTipo3,
                     act.Ruta, act.Descargado, atributoProtocolo, act.ActualizacionDescripcionCorta,
                     act.ActualizacionDescripcionLarga, act.Catalogos
-                });
+                }));
             }
 
             // If the markup fails to parse, the document stays empty and the method returns null.
@@ -191,6 +190,22 @@ namespace ServicioActUtils.ManejoArchivos
             {
             }
             return documento.SelectSingleNode("Actualizacion");
+        }
+
+        /// <summary>
+        /// Escapes the texts that go into the markup; placeholder 13 is the protocolo attribute,
+        /// markup itself, whose value is escaped where it is built.
+        /// </summary>
+        private static object[] EscaparValores(object[] valores)
+        {
+            for (int i = 0; i < valores.Length; i++)
+            {
+                if (i != 13 && valores[i] is string)
+                {
+                    valores[i] = SecurityElement.Escape((string)valores[i]);
+                }
+            }
+            return valores;
         }
     }
 }
