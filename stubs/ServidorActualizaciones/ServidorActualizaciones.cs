@@ -55,13 +55,14 @@ namespace ServidorActualizaciones
             try
             {
                 string ruta = Uri.UnescapeDataString(contexto.Request.Url.AbsolutePath).Replace('\\', '/');
+                string archivo = ruta.StartsWith(RUTA_DESCARGAS) ? Path.Combine(_CarpetaDatos, ruta.Substring(RUTA_DESCARGAS.Length)) : null;
                 if (contexto.Request.HttpMethod == "POST")
                 {
                     ResponderSoap(contexto, (contexto.Request.Headers["SOAPAction"] ?? "").Trim('"'));
                 }
-                else if (ruta.StartsWith(RUTA_DESCARGAS) && File.Exists(Path.Combine(_CarpetaDatos, ruta.Substring(RUTA_DESCARGAS.Length))))
+                else if (archivo != null && File.Exists(archivo))
                 {
-                    Responder(contexto, 200, "application/octet-stream", File.ReadAllBytes(Path.Combine(_CarpetaDatos, ruta.Substring(RUTA_DESCARGAS.Length))));
+                    Responder(contexto, 200, "application/octet-stream", File.ReadAllBytes(archivo));
                 }
                 else
                 {

@@ -54,7 +54,7 @@ namespace ClienteActualizaciones.Tests
                 archivo, version, codigo, obligatoria, tipo, escrituraSpace, archivos, descargado);
         }
 
-        private void Listado(string ruta, params string[] entradas)
+        private static void Listado(string ruta, params string[] entradas)
         {
             File.WriteAllText(ruta, "<Actualizaciones>" + string.Concat(entradas) + "</Actualizaciones>");
         }
