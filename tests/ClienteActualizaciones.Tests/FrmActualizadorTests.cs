@@ -26,10 +26,12 @@ namespace ClienteActualizaciones.Tests
         private readonly List<string> _Descargados = new List<string>();
         private readonly Timer _Respuestas = new Timer { Interval = 50 };
         private ServidorActualizaciones.ServidorActualizaciones _Servidor;
+        private readonly string _ListadoServidor;
 
         public FrmActualizadorTests()
         {
             Directory.CreateDirectory(_Datos);
+            _ListadoServidor = Path.Combine(_Datos, ServidorActualizaciones.ServidorActualizaciones.ARCHIVO_LISTADO);
             Environment.CurrentDirectory = _Carpeta;
             File.Delete(FrmActualizador.ARCHIVO_XML);
             File.Delete(_Space);
@@ -65,15 +67,15 @@ namespace ClienteActualizaciones.Tests
             File.WriteAllText(Path.Combine(_Datos, ruta), "contenido " + ruta);
         }
 
-        /// <summary>Shows the form as Application.Run would, answering each message box with the given button.</summary>
-        private FrmActualizador Abrir(string catalogos, string boton = "OK")
+        /// <summary>Shows the form as Application.Run would, answering each message box with OK.</summary>
+        private FrmActualizador Abrir(string catalogos)
         {
             _Respuestas.Tick += (s, e) =>
             {
                 foreach (Form mensaje in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm" && f.Visible).ToList())
                 {
                     _Mensajes.Add(mensaje.Text);
-                    mensaje.Controls.OfType<Button>().First(b => b.Text == boton).PerformClick();
+                    mensaje.Controls.OfType<Button>().First(b => b.Text == "OK").PerformClick();
                 }
             };
             _Respuestas.Start();
@@ -95,7 +97,7 @@ namespace ClienteActualizaciones.Tests
         [Fact]
         public void Listado_PrimeraVez_MuestraLosCatalogosDelUsuarioYLasObligatorias()
         {
-            Listado(Path.Combine(_Datos, "Actualizaciones.xml"),
+            Listado(_ListadoServidor,
                 Entrada("Cocinas.txt", "1.0", "COC", "NO", 1, "NO", "", false),
                 Entrada("General.txt", "1.0", "GEN", "SI", 1, "SI", "", false),
                 Entrada("Armarios.txt", "1.0", "ARM", "NO", 1, "NO", "", false));
@@ -124,7 +126,7 @@ namespace ClienteActualizaciones.Tests
                 Entrada("Banos.acr", "1.0", "BAN", "NO", 2, "SI", "", true),
                 Entrada("ServicioActUtils.dll", "1.0", "COC", "NO", 1, "NO", "", true));
             File.WriteAllLines(_Space, new[] { "[OnAppStartAfter]", "Otro.txt=", "[OnObjectPlaceAfter]", "Banos.acr=", "[OnSceneGenericFinishesAfter]", "Banos.acr=" });
-            Listado(Path.Combine(_Datos, "Actualizaciones.xml"),
+            Listado(_ListadoServidor,
                 Entrada("Cocinas.txt", "1.1", "COC", "NO", 1, "NO", "", false),
                 Entrada("ServicioActUtils.dll", "1.0", "COC", "NO", 1, "NO", "", false),
                 Entrada("Nueva.txt", "1.0", "BAN", "NO", 1, "NO", "", false));
@@ -144,7 +146,7 @@ namespace ClienteActualizaciones.Tests
         public void Listado_SinNadaQueDescargar_AvisaYCierra()
         {
             Listado(FrmActualizador.ARCHIVO_XML, Entrada("ServicioActUtils.dll", "1.0", "COC", "NO", 1, "NO", "", true));
-            Listado(Path.Combine(_Datos, "Actualizaciones.xml"), Entrada("ServicioActUtils.dll", "1.0", "COC", "NO", 1, "NO", "", false));
+            Listado(_ListadoServidor, Entrada("ServicioActUtils.dll", "1.0", "COC", "NO", 1, "NO", "", false));
 
             FrmActualizador form = Abrir("COC");
 
@@ -170,7 +172,7 @@ namespace ClienteActualizaciones.Tests
             string texturas = Path.Combine(Application.StartupPath, FrmActualizador.CARPETA_TEXTURAS, "PruebaTex");
             _Descargados.AddRange(new[] { Path.Combine(Application.StartupPath, "PruebaTexto.txt"), Path.Combine(Application.StartupPath, "PruebaAcri.acr"),
                 Path.Combine(texturas, "a.png"), Path.Combine(texturas, "sub", "b.png") });
-            Listado(Path.Combine(_Datos, "Actualizaciones.xml"),
+            Listado(_ListadoServidor,
                 Entrada("PruebaTexto.txt", "1.0", "COC", "NO", 1, "NO", "", false),
                 Entrada("PruebaAcri.acr", "2.0", "COC", "NO", 2, "SI", "", false),
                 Entrada("Texturas", "1.0", "COC", "NO", 3, "NO", "PruebaTex\\a.png##PruebaTex\\sub\\b.png", false));
@@ -200,7 +202,7 @@ namespace ClienteActualizaciones.Tests
         [Fact]
         public void Descargar_RechazaUnArchivoFueraDeLaCarpeta()
         {
-            Listado(Path.Combine(_Datos, "Actualizaciones.xml"), Entrada("..\\PruebaFuera.txt", "1.0", "COC", "NO", 1, "NO", "", false));
+            Listado(_ListadoServidor, Entrada("..\\PruebaFuera.txt", "1.0", "COC", "NO", 1, "NO", "", false));
             ArchivoEnServidor("PruebaFuera.txt");
 
             using (FrmActualizador form = Abrir("COC"))
