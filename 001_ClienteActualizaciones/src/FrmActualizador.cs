@@ -215,7 +215,7 @@ namespace ClienteActualizaciones
                             if (node["Tipo"].InnerText != "3")
                             {
                                 _WebClient.DownloadFile(new Uri(urlDescarga + node["Archivo"].InnerText), RutaDentroDeCarpeta(Application.StartupPath, node["Archivo"].InnerText));
-                                ActualizandoLabel(pbDescargando.Value++, pbDescargando.Maximum);
+                                ActualizandoLabel(++pbDescargando.Value, pbDescargando.Maximum);
                             }
                             else
                             {
@@ -231,11 +231,13 @@ namespace ClienteActualizaciones
 
                                     _WebClient.DownloadFile(new Uri(string.Format("{0}{1}\\{2}", urlDescarga, node["Archivo"].InnerText, arrayTextures[i].Replace("\\", "/"))), pathTexture.FullName);
                                     Application.DoEvents();
-                                    ActualizandoLabel(pbDescargando.Value++, pbDescargando.Maximum);
+                                    ActualizandoLabel(++pbDescargando.Value, pbDescargando.Maximum);
                                 }
                             }
+                            _WebClient.Dispose();
 
                             MarcarDescargado(node["Archivo"].InnerText, node["Version"].InnerText, _DocCliente, node);
+                            FinalizarXml(_DocCliente);
 
                             ProcesoSpace(_SI, AppDomain.CurrentDomain.BaseDirectory + "space.ini", _DocCliente);
 
@@ -247,6 +249,7 @@ namespace ClienteActualizaciones
                 catch (Exception ex)
                 {
                     MessageBox.Show(ex.Message, "Error en descarga");
+                    btnSalir.Enabled = true;
                 }
             }
         }
@@ -285,7 +288,7 @@ namespace ClienteActualizaciones
                 ActualizacionDO actualizacionDO = actualizaciones[i];
                 if (actualizacionDO.Archivo == tmpNode["Archivo"].InnerText)
                 {
-                    actualizacionDO.Descargado = true;
+                    actualizacionDO.Descargado = Strings.ToBoolean(tmpNode["Descargado"].InnerText);
                     descarga = actualizacionDO.Descargar;
                     dgvActualizaciones.DataSource = actualizaciones;
                 }
@@ -354,7 +357,7 @@ namespace ClienteActualizaciones
                 foreach (XmlNode nodeSrv in _DocSrv.GetElementsByTagName("Actualizacion"))
                 {
 
-                    if (nodeCliente["Archivo"].InnerText.Equals(nodeSrv["Archivo"].InnerText) && nodeCliente["Version"].InnerText.CompareTo(nodeSrv["Version"].InnerText) <= 0)
+                    if (nodeCliente["Archivo"].InnerText.Equals(nodeSrv["Archivo"].InnerText) && CompararVersiones(nodeCliente["Version"].InnerText, nodeSrv["Version"].InnerText) <= 0)
                     {
                         //importar el nodo que estoy evaluando en uno temporal
                         nodeTmp = docActualizaciones.ImportNode(nodeSrv, true);
@@ -390,6 +393,24 @@ namespace ClienteActualizaciones
             BuscarNuevasActualizaciones(docActualizaciones, _DocSrv.GetElementsByTagName("Actualizacion"));
 
             return docActualizaciones;
+        }
+
+        //compara las versiones por partes, como números cuando ambas lo son: "9" es menor que "10"
+        private static int CompararVersiones(string version1, string version2)
+        {
+            string[] partes1 = version1.Split('.');
+            string[] partes2 = version2.Split('.');
+            int resultado = 0;
+            long numero1, numero2;
+
+            for (int i = 0; i < Math.Max(partes1.Length, partes2.Length) && resultado == 0; i++)
+            {
+                string parte1 = i < partes1.Length ? partes1[i] : "0";
+                string parte2 = i < partes2.Length ? partes2[i] : "0";
+                resultado = long.TryParse(parte1, out numero1) && long.TryParse(parte2, out numero2) ? numero1.CompareTo(numero2) : parte1.CompareTo(parte2);
+            }
+
+            return resultado;
         }
 
         private void BuscarNuevasActualizaciones(XmlDocument xmldActualizaciones, XmlNodeList NodeList)
@@ -439,7 +460,10 @@ namespace ClienteActualizaciones
 
         public static void FinalizarXml(XmlDocument xml)
         {
-            xml.CreateXmlDeclaration("1.0", "iso-8859-1", "yes");
+            if (!(xml.FirstChild is XmlDeclaration))
+            {
+                xml.InsertBefore(xml.CreateXmlDeclaration("1.0", "iso-8859-1", "yes"), xml.DocumentElement);
+            }
             xml.Save(ARCHIVO_XML);
             xml = null;
         }
@@ -590,7 +614,7 @@ namespace ClienteActualizaciones
             foreach (XmlNode node in _DocCliente.GetElementsByTagName("Actualizacion"))
             {
                 //si se ha descargado el cambio hacemos una actualizacion del archivo de Space
-                if (node["EscrituraSpace"].InnerText.Equals("SI"))
+                if (node["EscrituraSpace"].InnerText.Equals("SI") && Strings.ToBoolean(node["Descargado"].InnerText))
                 {
                     switch (node["Tipo"].InnerText.ToString())
                     {

@@ -124,22 +124,24 @@ namespace ClienteActualizaciones.Tests
             Listado(FrmActualizador.ARCHIVO_XML,
                 Entrada("Cocinas.txt", "1.0", "COC", "NO", 1, "NO", "", true),
                 Entrada("Banos.acr", "1.0", "BAN", "NO", 2, "SI", "", true),
-                Entrada("ServicioActUtils.dll", "1.0", "COC", "NO", 1, "NO", "", true));
-            File.WriteAllLines(_Space, new[] { "[OnAppStartAfter]", "Otro.txt=", "[OnObjectPlaceAfter]", "Banos.acr=", "[OnSceneGenericFinishesAfter]", "Banos.acr=" });
+                Entrada("ServicioActUtils.dll", "1.0", "COC", "NO", 1, "NO", "", true),
+                Entrada("Puertas.acr", "9", "COC", "NO", 2, "SI", "", true));
+            File.WriteAllLines(_Space, new[] { "[OnAppStartAfter]", "Otro.txt=", "[OnObjectPlaceAfter]", "Banos.acr=", "Puertas.acr=", "[OnSceneGenericFinishesAfter]", "Banos.acr=" });
             Listado(_ListadoServidor,
                 Entrada("Cocinas.txt", "1.1", "COC", "NO", 1, "NO", "", false),
                 Entrada("ServicioActUtils.dll", "1.0", "COC", "NO", 1, "NO", "", false),
-                Entrada("Nueva.txt", "1.0", "BAN", "NO", 1, "NO", "", false));
+                Entrada("Nueva.txt", "1.0", "BAN", "NO", 1, "NO", "", false),
+                Entrada("Puertas.acr", "10", "COC", "NO", 2, "SI", "", false));
 
             using (FrmActualizador form = Abrir("COC##BAN"))
             {
                 List<ActualizacionDO> filas = Filas(form);
-                Assert.Equal(new[] { "Cocinas.txt", "ServicioActUtils.dll", "Nueva.txt" }, filas.Select(a => a.Archivo));
-                Assert.Equal(new[] { "1.1", "1.0", "1.0" }, filas.Select(a => a.Version));
-                Assert.Equal(new[] { true, false, true }, filas.Select(a => a.Descargar));
+                Assert.Equal(new[] { "Cocinas.txt", "ServicioActUtils.dll", "Puertas.acr", "Nueva.txt" }, filas.Select(a => a.Archivo));
+                Assert.Equal(new[] { "1.1", "1.0", "10", "1.0" }, filas.Select(a => a.Version));
+                Assert.Equal(new[] { true, false, true, true }, filas.Select(a => a.Descargar));
                 Assert.Equal("SI", filas[1].DescargadoTexto);
             }
-            Assert.Equal(new[] { "[OnAppStartAfter]", "Otro.txt=", "[OnObjectPlaceAfter]", "[OnSceneGenericFinishesAfter]" }, File.ReadAllLines(_Space));
+            Assert.Equal(new[] { "[OnAppStartAfter]", "Otro.txt=", "[OnObjectPlaceAfter]", "Puertas.acr=", "[OnSceneGenericFinishesAfter]" }, File.ReadAllLines(_Space));
         }
 
         [Fact]
@@ -175,11 +177,13 @@ namespace ClienteActualizaciones.Tests
             Listado(_ListadoServidor,
                 Entrada("PruebaTexto.txt", "1.0", "COC", "NO", 1, "NO", "", false),
                 Entrada("PruebaAcri.acr", "2.0", "COC", "NO", 2, "SI", "", false),
-                Entrada("Texturas", "1.0", "COC", "NO", 3, "NO", "PruebaTex\\a.png##PruebaTex\\sub\\b.png", false));
+                Entrada("Texturas", "1.0", "COC", "NO", 3, "NO", "PruebaTex\\a.png##PruebaTex\\sub\\b.png", false),
+                Entrada("PruebaSinMarcar.acr", "1.0", "COC", "NO", 2, "SI", "", false));
             new[] { "PruebaTexto.txt", "PruebaAcri.acr", "Texturas/PruebaTex/a.png", "Texturas/PruebaTex/sub/b.png" }.ToList().ForEach(ArchivoEnServidor);
 
             using (FrmActualizador form = Abrir("COC"))
             {
+                Filas(form)[3].Descargar = false;
                 Control<Button>(form, "btnDescargar").PerformClick();
 
                 Assert.Equal(new[] { "Atención" }, _Mensajes);
@@ -192,11 +196,33 @@ namespace ClienteActualizaciones.Tests
 
             XmlDocument guardado = new XmlDocument();
             guardado.Load(FrmActualizador.ARCHIVO_XML);
-            Assert.Equal(new[] { "True", "True", "True" }, guardado.GetElementsByTagName("Descargado").Cast<XmlNode>().Select(n => n.InnerText));
+            Assert.Equal(new[] { "True", "True", "True", "False" }, guardado.GetElementsByTagName("Descargado").Cast<XmlNode>().Select(n => n.InnerText));
             Assert.Equal("2.0", guardado.GetElementsByTagName("Version")[1].InnerText);
             string[] space = File.ReadAllLines(_Space);
             Assert.Equal(5, space.Count(l => l == "PruebaAcri.acr="));
             Assert.DoesNotContain("PruebaTexto.txt=", space);
+            Assert.DoesNotContain("PruebaSinMarcar.acr=", space);
+        }
+
+        [Fact]
+        public void Descargar_ErrorDeRed_GuardaLoBajadoYDejaSalir()
+        {
+            _Descargados.Add(Path.Combine(Application.StartupPath, "PruebaTexto.txt"));
+            Listado(_ListadoServidor,
+                Entrada("PruebaTexto.txt", "1.0", "COC", "NO", 1, "NO", "", false),
+                Entrada("PruebaFalta.txt", "1.0", "COC", "NO", 1, "NO", "", false));
+            ArchivoEnServidor("PruebaTexto.txt");
+
+            using (FrmActualizador form = Abrir("COC"))
+            {
+                Control<Button>(form, "btnDescargar").PerformClick();
+
+                Assert.Equal(new[] { "Atención", "Error en descarga" }, _Mensajes);
+                Assert.True(Control<Button>(form, "btnSalir").Enabled);
+            }
+            XmlDocument guardado = new XmlDocument();
+            guardado.Load(FrmActualizador.ARCHIVO_XML);
+            Assert.Equal(new[] { "True", "False" }, guardado.GetElementsByTagName("Descargado").Cast<XmlNode>().Select(n => n.InnerText));
         }
 
         [Fact]

@@ -181,13 +181,14 @@ namespace ServicioActUtils.ManejoArchivos
                 }));
             }
 
-            // If the markup fails to parse, the document stays empty and the method returns null.
+            // Markup that fails to parse is reported to the caller, naming the entry.
             try
             {
                 documento.LoadXml(xml);
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                throw new XmlException("No se pudo generar el nodo de la actualización " + act.Archivo, ex);
             }
             return documento.SelectSingleNode("Actualizacion");
         }
