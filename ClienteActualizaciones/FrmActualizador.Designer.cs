@@ -278,7 +278,7 @@ namespace ClienteActualizaciones
             this.Name = "FrmActualizador";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "Actualizando FenviMex ...";
-            this.Load += new System.EventHandler(this.FrmPrincipal_Load);
+            this.Load += new System.EventHandler(this.FrmActualizador_Load);
             this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.FrmActualizador_FormClosed);
             this.panel1.ResumeLayout(false);
             this.panel1.PerformLayout();

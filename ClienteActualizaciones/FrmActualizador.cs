@@ -31,7 +31,7 @@ namespace ClienteActualizaciones
 
         private XmlDocument _DocCliente;
         private XmlDocument _DocSrv;
-        private FenviMexSoapClient _Vs;
+        private FenviMexSoapClient _ServicioWeb;
         private string _Catalogos;
         private WebClient _WebClient;
 
@@ -43,14 +43,14 @@ namespace ClienteActualizaciones
 
             _Catalogos = catalogos;
 
-            _Vs = new FenviMexSoapClient();
+            _ServicioWeb = new FenviMexSoapClient();
 
             _DocCliente = new XmlDocument();
             _DocSrv = new XmlDocument();
             lDestino.Text = AppDomain.CurrentDomain.BaseDirectory;
         }
 
-        private void FrmPrincipal_Load(object sender, EventArgs e)
+        private void FrmActualizador_Load(object sender, EventArgs e)
         {
             //este es el xml que conseguimos del servidor
             XmlDocument docSrvActualizaciones = new XmlDocument();
@@ -59,7 +59,7 @@ namespace ClienteActualizaciones
 
             try
             {
-                nodeSrv = _Vs.ListadoCompletoActualizaciones();
+                nodeSrv = _ServicioWeb.ListadoCompletoActualizaciones();
                 docSrvActualizaciones.AppendChild(docSrvActualizaciones.ImportNode(nodeSrv, true));
 
                 _DocSrv = docSrvActualizaciones;
@@ -91,12 +91,12 @@ namespace ClienteActualizaciones
                 dgvActualizaciones.DataSource = xmlreader.LeerActualizaciones();
 
                 bool tieneAlgoQueDescargar = false;
-                IList<ActualizacionDO> lstProducts = (IList<ActualizacionDO>)dgvActualizaciones.DataSource;
-                for (int i = 0; i < lstProducts.Count; i++)
+                IList<ActualizacionDO> lstActualizaciones = (IList<ActualizacionDO>)dgvActualizaciones.DataSource;
+                for (int i = 0; i < lstActualizaciones.Count; i++)
                 {
-                    dgvActualizaciones.Rows[i].ReadOnly = lstProducts[i].Obligatoria.ToLower() == "si" ? true : false;
+                    dgvActualizaciones.Rows[i].ReadOnly = lstActualizaciones[i].Obligatoria.ToLower() == "si" ? true : false;
 
-                    if (!lstProducts[i].Descargado)
+                    if (!lstActualizaciones[i].Descargado)
                     {
                         tieneAlgoQueDescargar = true;
                     }
@@ -175,7 +175,7 @@ namespace ClienteActualizaciones
         private void btnDescargar_Click(object sender, EventArgs e)
         {
             string urlDescarga = Properties.Settings.Default.UrlDescargas;
-            SpaceIni _SI = new SpaceIni();
+            SpaceIni spaceIni = new SpaceIni();
 
             if (MatarProcesosKdInsitu())
             {
@@ -239,7 +239,7 @@ namespace ClienteActualizaciones
                             MarcarDescargado(node["Archivo"].InnerText, node["Version"].InnerText, _DocCliente, node);
                             FinalizarXml(_DocCliente);
 
-                            ProcesoSpace(_SI, AppDomain.CurrentDomain.BaseDirectory + "space.ini", _DocCliente);
+                            ProcesoSpace(spaceIni, AppDomain.CurrentDomain.BaseDirectory + "space.ini", _DocCliente);
 
                         }
                     }
@@ -536,8 +536,8 @@ namespace ClienteActualizaciones
 
         private bool MatarProcesosKdInsitu()
         {
-            bool Nowaiting = true;
-            bool KitchenDrawResult = true;
+            bool kitchenDrawCerrado = true;
+            bool insituCerrado = true;
 
             DialogResult result = MessageBox.Show("Se va a cerrar la aplicación. Guarde sus cambios antes de continuar.", "Atención", MessageBoxButtons.OKCancel, MessageBoxIcon.Warning, MessageBoxDefaultButton.Button1, MessageBoxOptions.DefaultDesktopOnly);
 
@@ -550,19 +550,19 @@ namespace ClienteActualizaciones
             {
                 do
                 {
-                    KitchenDrawResult = MatarAplicacion("Insitu", "cp");
-                    Nowaiting = MatarAplicacion("KitchenDraw", "kd_app");
+                    insituCerrado = MatarAplicacion("Insitu", "cp");
+                    kitchenDrawCerrado = MatarAplicacion("KitchenDraw", "kd_app");
                 }
-                while (Nowaiting == false || KitchenDrawResult == false);
+                while (kitchenDrawCerrado == false || insituCerrado == false);
             }
 
             Thread.Sleep(500);
-            if (KitchenDrawResult == false)
+            if (insituCerrado == false)
             {
                 return false;
             }
 
-            return Nowaiting;
+            return kitchenDrawCerrado;
         }
 
         private bool MatarAplicacion(string aplicacion, string nombreProceso)
@@ -602,16 +602,16 @@ namespace ClienteActualizaciones
         {
             _DocSrv = null;
             _DocCliente = null;
-            ((IDisposable)_Vs).Dispose();
+            ((IDisposable)_ServicioWeb).Dispose();
         }
 
-        public static void ProcesoSpace(SpaceIni _SI, string _FicINI, XmlDocument _DocCliente)
+        public static void ProcesoSpace(SpaceIni spaceIni, string rutaSpace, XmlDocument docCliente)
         {
             string seccion;
             string key;
             string valor;
 
-            foreach (XmlNode node in _DocCliente.GetElementsByTagName("Actualizacion"))
+            foreach (XmlNode node in docCliente.GetElementsByTagName("Actualizacion"))
             {
                 //si se ha descargado el cambio hacemos una actualizacion del archivo de Space
                 if (node["EscrituraSpace"].InnerText.Equals("SI") && Strings.ToBoolean(node["Descargado"].InnerText))
@@ -623,34 +623,34 @@ namespace ClienteActualizaciones
                             seccion = SECCION_ONAPPSTARTAFTER;
                             key = node["Archivo"].InnerText;
                             valor = "";
-                            _SI.IniWrite(_FicINI, seccion, key, valor);
+                            spaceIni.IniWrite(rutaSpace, seccion, key, valor);
                             break;
                         case "2":
                             //Archivos ACRI Despiece
                             seccion = SECCION_ONOBJECTCOMPONENTSBEFORE;
                             key = node["Archivo"].InnerText;
                             valor = "";
-                            _SI.IniWrite(_FicINI, seccion, key, valor);
+                            spaceIni.IniWrite(rutaSpace, seccion, key, valor);
 
                             seccion = SECCION_ONOBJECTPLACEAFTER;
                             key = node["Archivo"].InnerText;
                             valor = "";
-                            _SI.IniWrite(_FicINI, seccion, key, valor);
+                            spaceIni.IniWrite(rutaSpace, seccion, key, valor);
 
                             seccion = SECCION_ONOBJECTATTRIBUTSDLGVALIDATION;
                             key = node["Archivo"].InnerText;
                             valor = "";
-                            _SI.IniWrite(_FicINI, seccion, key, valor);
+                            spaceIni.IniWrite(rutaSpace, seccion, key, valor);
 
                             seccion = SECCION_ONOBJECTFINISHESAFTER;
                             key = node["Archivo"].InnerText;
                             valor = "";
-                            _SI.IniWrite(_FicINI, seccion, key, valor);
+                            spaceIni.IniWrite(rutaSpace, seccion, key, valor);
 
                             seccion = SECCION_ONSCENEGENERICFINISHESAFTER;
                             key = node["Archivo"].InnerText;
                             valor = "";
-                            _SI.IniWrite(_FicINI, seccion, key, valor);
+                            spaceIni.IniWrite(rutaSpace, seccion, key, valor);
                             break;
                         case "3":
                             //Texturas
@@ -671,35 +671,35 @@ namespace ClienteActualizaciones
 
 
             string rutaSpace = AppDomain.CurrentDomain.BaseDirectory + "space.ini";
-            SpaceIni _SI = new SpaceIni();
+            SpaceIni spaceIni = new SpaceIni();
 
             switch (nodeCliente["Tipo"].InnerText.ToString())
             {
                 case "1":
                     seccion = SECCION_ONAPPSTARTAFTER;
                     key = nodeCliente["Archivo"].InnerText;
-                    _SI.IniDeleteKey(rutaSpace, seccion, key);
+                    spaceIni.IniDeleteKey(rutaSpace, seccion, key);
                     break;
                 case "2":
                     seccion = SECCION_ONOBJECTCOMPONENTSBEFORE;
                     key = nodeCliente["Archivo"].InnerText;
-                    _SI.IniDeleteKey(rutaSpace, seccion, key);
+                    spaceIni.IniDeleteKey(rutaSpace, seccion, key);
 
                     seccion = SECCION_ONOBJECTPLACEAFTER;
                     key = nodeCliente["Archivo"].InnerText;
-                    _SI.IniDeleteKey(rutaSpace, seccion, key);
+                    spaceIni.IniDeleteKey(rutaSpace, seccion, key);
 
                     seccion = SECCION_ONOBJECTATTRIBUTSDLGVALIDATION;
                     key = nodeCliente["Archivo"].InnerText;
-                    _SI.IniDeleteKey(rutaSpace, seccion, key);
+                    spaceIni.IniDeleteKey(rutaSpace, seccion, key);
 
                     seccion = SECCION_ONOBJECTFINISHESAFTER;
                     key = nodeCliente["Archivo"].InnerText;
-                    _SI.IniDeleteKey(rutaSpace, seccion, key);
+                    spaceIni.IniDeleteKey(rutaSpace, seccion, key);
 
                     seccion = SECCION_ONSCENEGENERICFINISHESAFTER;
                     key = nodeCliente["Archivo"].InnerText;
-                    _SI.IniDeleteKey(rutaSpace, seccion, key);
+                    spaceIni.IniDeleteKey(rutaSpace, seccion, key);
                     break;
                 default:
                     break;

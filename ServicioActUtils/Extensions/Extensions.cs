@@ -68,9 +68,9 @@ namespace ServicioActUtils.Extensions
 
     public static class Booleans
     {
-        public static string ToString(bool str)
+        public static string ToString(bool valor)
         {
-            return str.ToString();
+            return valor.ToString();
         }
     }
 
