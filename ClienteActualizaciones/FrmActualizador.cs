@@ -94,7 +94,7 @@ namespace ClienteActualizaciones
                 IList<ActualizacionDO> lstActualizaciones = (IList<ActualizacionDO>)dgvActualizaciones.DataSource;
                 for (int i = 0; i < lstActualizaciones.Count; i++)
                 {
-                    dgvActualizaciones.Rows[i].ReadOnly = lstActualizaciones[i].Obligatoria.ToLower() == "si" ? true : false;
+                    dgvActualizaciones.Rows[i].ReadOnly = lstActualizaciones[i].Obligatoria.ToLower() == "si";
 
                     if (!lstActualizaciones[i].Descargado)
                     {
@@ -273,7 +273,7 @@ namespace ClienteActualizaciones
 
         private void ActualizandoLabel(int voyPor, int de)
         {
-            label3.Text = string.Format("Actualizando {0} de {1}", voyPor.ToString(), de.ToString());
+            label3.Text = string.Format("Actualizando {0} de {1}", voyPor, de);
         }
 
         private bool ComprobarConListadoCliente(XmlNode tmpNode)
@@ -373,7 +373,7 @@ namespace ClienteActualizaciones
                         {
                             //comprobacion tipo3
                             indice = nodeTmp["Archivos"].InnerText.IndexOf("##");
-                            ruta = "Textures\\" + (indice >= 0 ? nodeTmp["Archivos"].InnerText.Substring(0, indice) : nodeTmp["Archivos"].InnerText);
+                            ruta = CARPETA_TEXTURAS + "\\" + (indice >= 0 ? nodeTmp["Archivos"].InnerText.Substring(0, indice) : nodeTmp["Archivos"].InnerText);
                             nodeTmp["Descargado"].InnerText = Booleans.ToString(busquedaCatalogos.ArchivoEncontrado(ruta) && nodeCliente["Version"].InnerText.CompareTo(nodeSrv["Version"].InnerText) == 0);
                         }
 
@@ -465,7 +465,6 @@ namespace ClienteActualizaciones
                 xml.InsertBefore(xml.CreateXmlDeclaration("1.0", "iso-8859-1", "yes"), xml.DocumentElement);
             }
             xml.Save(ARCHIVO_XML);
-            xml = null;
         }
 
         private void ProgresoDescarga(bool bDescargar, int contador)
@@ -520,9 +519,7 @@ namespace ClienteActualizaciones
 
         public void ActualizarDatagrid(XmlDocument docLocal)
         {
-            XMLReader xmlreader = null;
-
-            xmlreader = new XMLReader(docLocal);
+            XMLReader xmlreader = new XMLReader(docLocal);
             dgvActualizaciones.DataSource = xmlreader.LeerActualizaciones();
         }
 
@@ -590,7 +587,7 @@ namespace ClienteActualizaciones
                 result = false;
             }
 
-            return (result == true || arrprocess.Length == 0) ? true : false;
+            return result == true || arrprocess.Length == 0;
         }
 
         private void FrmActualizador_FormClosed(object sender, FormClosedEventArgs e)
@@ -616,7 +613,7 @@ namespace ClienteActualizaciones
                 //si se ha descargado el cambio hacemos una actualizacion del archivo de Space
                 if (node["EscrituraSpace"].InnerText.Equals("SI") && Strings.ToBoolean(node["Descargado"].InnerText))
                 {
-                    switch (node["Tipo"].InnerText.ToString())
+                    switch (node["Tipo"].InnerText)
                     {
                         case "1":
                             //Archivos Texto Despiece
@@ -673,7 +670,7 @@ namespace ClienteActualizaciones
             string rutaSpace = AppDomain.CurrentDomain.BaseDirectory + "space.ini";
             SpaceIni spaceIni = new SpaceIni();
 
-            switch (nodeCliente["Tipo"].InnerText.ToString())
+            switch (nodeCliente["Tipo"].InnerText)
             {
                 case "1":
                     seccion = SECCION_ONAPPSTARTAFTER;

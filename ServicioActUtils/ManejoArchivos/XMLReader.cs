@@ -21,12 +21,7 @@ namespace ServicioActUtils.ManejoArchivos
 
         public XMLReader(string rutaArchivo)
         {
-            // The field is always null at this point in a constructor, so a new document is always
-            // created here.
-            if (_Actualizaciones == null)
-            {
-                _Actualizaciones = new XmlDocument();
-            }
+            _Actualizaciones = new XmlDocument();
             // Clearing the resolver stops the loader from fetching external DTDs or entities
             // referenced by the file.
             _Actualizaciones.XmlResolver = null;
